@@ -123,7 +123,7 @@ namespace CalroDor
             }
 
             buttonmode _bmode = tok30 == "forward" || tok30 == "on" ? buttonmode.forward_on :
-                                tok30 == "reverse" ? buttonmode.reverse_transmit :
+                                tok30 == "reverse" ? buttonmode.reverse :
                                 tok30 == "stop" || tok30 == "off" ? buttonmode.stop_off :
                                 tok30 == "if" ? buttonmode._if :
                                 tok30 == "else" ? buttonmode._else :
