@@ -64,11 +64,11 @@ namespace CalroDor {
             radioButtonsR[7] = radioButtonT8R;
         }
         private void allstop() {
-            // The flag is set before the loop and cleared after it, so the handler calls below
-            // send no per-track commands. One combined command follows instead.
+            // The flag is set before the loop and cleared after it, so checking each Stop button
+            // sends no per-track command. One combined command follows instead.
             skipbuttonclick = true;
             for (int i = 0; i < 8; i++) {
-                radioButton_CheckedChanged(radioButtonsS[i], null);
+                radioButtonsS[i].Checked = true;
             }
             skipbuttonclick = false;
         }
