@@ -50,10 +50,10 @@ namespace CalroDor.Tests {
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        /// <summary>Waits until the board has read the expected text, or a little longer when none is expected.</summary>
+        /// <summary>Waits until the board has read as much as expected, then a little longer for anything more.</summary>
         string Received(string expected) {
             for (int i = 0; i < 50; i++) {
-                lock (received) if (received.Length >= expected.Length && expected.Length > 0) break;
+                lock (received) if (received.Length >= expected.Length) break;
                 Thread.Sleep(100);
             }
             Thread.Sleep(300);
