@@ -20,6 +20,8 @@ namespace CalroDor {
                 }
             }
             if (timedAction.StackCount() > 0) Console.WriteLine("open clauses: " + timedAction.StackCount() + ", top: " + timedAction.getTop());
+            if (timedAction.statTS != TimeSpan.MinValue) Console.WriteLine("open sense clause, opened at: " + timedAction.statTS);
+            timedAction.statTS = TimeSpan.MinValue;
             StackAndDigits.Run(args[1]);
         }
     }
