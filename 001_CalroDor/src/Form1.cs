@@ -148,12 +148,17 @@ namespace CalroDor {
         #region Methods
 
         private void connectToArduino() {
-            // The flag is set before Open, so it is already true if Open throws.
+            // A busy or missing port, or none selected, is shown and leaves the program disconnected.
+            try {
+                string selectedPort = comboBox1.GetItemText(comboBox1.SelectedItem);
+                // 9600 baud, 8 data bits, no parity and one stop bit must match the board's settings.
+                _serialPort = new SerialPort(selectedPort, 9600, Parity.None, 8, StopBits.One);
+                _serialPort.Open();
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             isConnected = true;
-            string selectedPort = comboBox1.GetItemText(comboBox1.SelectedItem);
-            // 9600 baud, 8 data bits, no parity and one stop bit must match the board's settings.
-            _serialPort = new SerialPort(selectedPort, 9600, Parity.None, 8, StopBits.One);
-            _serialPort.Open();
             buttonConnect.Text = "DISCONNECT FROM SERIAL PORT";
             _serialPort.DataReceived += new SerialDataReceivedEventHandler(SP_DataReceived);
         }

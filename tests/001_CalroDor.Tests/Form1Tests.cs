@@ -97,6 +97,35 @@ namespace CalroDor.Tests {
             Assert.Equal("CONNECT TO SERIAL PORT", Find<Button>("buttonConnect").Text);
         }
 
+        /// <summary>Clicks and closes the message box that the click shows; false when none is shown.</summary>
+        bool ClickClosingMessage(Action click) {
+            bool shown = false;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 }) {
+                timer.Tick += (s, e) => {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) {
+                        shown = true;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                click();
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void FailedConnectIsShownAndLeavesTheProgramDisconnected() {
+            File.Delete(Port);
+            Find<ComboBox>("comboBox1").SelectedItem = Port;
+            Assert.True(ClickClosingMessage(Find<Button>("buttonConnect").PerformClick));
+            Assert.Equal("CONNECT TO SERIAL PORT", Find<Button>("buttonConnect").Text);
+            Find<ComboBox>("comboBox1").SelectedItem = null;
+            Assert.True(ClickClosingMessage(Find<Button>("buttonConnect").PerformClick));
+            Assert.True(ClickClosingMessage(Find<RadioButton>("radioButtonT3F").PerformClick));
+            Assert.True(ClickClosingMessage(Find<Button>("buttonAllStop").PerformClick));
+            Assert.Equal("", Received(""));
+        }
+
         [Fact]
         public void TrackChoicesWriteTheirCommands() {
             Connect();
@@ -123,6 +152,9 @@ namespace CalroDor.Tests {
             Find<Button>("buttonAllStop").PerformClick();
             Assert.Equal("trackallstop", Received("trackallstop"));
             for (int t = 1; t <= 8; t++) Assert.True(Find<RadioButton>("radioButtonT" + t + "S").Checked);
+            lock (received) received.Clear();
+            Find<RadioButton>("radioButtonT2F").PerformClick();
+            Assert.Equal("track2F", Received("track2F"));
         }
     }
 }
