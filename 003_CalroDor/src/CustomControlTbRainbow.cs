@@ -41,17 +41,19 @@ namespace CalroDor
             if (this.Width >= txtSize.Width)
                 xTextStartPosition = (this.Width - txtSize.Width) / 2;  // align center
 
+            SolidBrush textBrush = new SolidBrush(this.ForeColor);
             if (rtoL)
-                pe.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), new PointF(xTextStartPosition, 2));
+                pe.Graphics.DrawString(this.Text, this.Font, textBrush, new PointF(xTextStartPosition, 2));
             else
             {
                 // In left-to-right mode the characters are drawn reversed, so the same text reads
                 // in the other digit order.
                 string txtReversed = revtext(this.Text);
                 pe.Graphics.DrawString(txtReversed,
-                    this.Font, new SolidBrush(this.ForeColor),
+                    this.Font, textBrush,
                     new PointF(xTextStartPosition, 2));
             }
+            textBrush.Dispose();
         }
 
         private string revtext(string text)

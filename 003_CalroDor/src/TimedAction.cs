@@ -209,9 +209,9 @@ namespace CalroDor
                 else if (_btype == buttontype.callback)
                 {
                     if (bmnum3 != "") throw new Exception("Error: must not have third mode arguments. " + bmnum3 + "\n" + MethodBase.GetCurrentMethod().Name);
-                    // The throw fires only when hours, minutes and seconds are all nonzero.
-                    // Repeat, end, ignore and restore modes bypass it.
-                    if (!multiRepeatMode(_bmode) && _bmode != buttonmode._end && (_ts.Hours != 0 && _ts.Minutes != 0 && _ts.Seconds != 0) && _bmode != buttonmode.ignore && _bmode != buttonmode.restore)
+                    // The throw fires when the offset is not 00:00:00. Repeat, end, ignore and
+                    // restore modes bypass it.
+                    if (!multiRepeatMode(_bmode) && _bmode != buttonmode._end && (_ts.Hours != 0 || _ts.Minutes != 0 || _ts.Seconds != 0) && _bmode != buttonmode.ignore && _bmode != buttonmode.restore)
                     {
                         throw new Exception("Error: callback must have option repeat or options for multiple repeats or the end option and timer offset must be 00:00:00. \n" + MethodBase.GetCurrentMethod().Name);
                     }
@@ -261,7 +261,7 @@ namespace CalroDor
                 else if (_btype == buttontype.callbackif)
                 {
                     if (bmnum3 != "") throw new Exception("Error: must not have third mode arguments. " + bmnum3 + "\n" + MethodBase.GetCurrentMethod().Name);
-                    if (!multiRepeatMode(_bmode) && _bmode != buttonmode._end && (_ts.Hours != 0 && _ts.Minutes != 0 && _ts.Seconds != 0) && _bmode != buttonmode.ignore && _bmode != buttonmode.restore)
+                    if (!multiRepeatMode(_bmode) && _bmode != buttonmode._end && (_ts.Hours != 0 || _ts.Minutes != 0 || _ts.Seconds != 0) && _bmode != buttonmode.ignore && _bmode != buttonmode.restore)
                     {
                         throw new Exception("Error: callbackif must have option repeat or options for multiple repeats or the end option and timer offset must be 00:00:00. \n" + MethodBase.GetCurrentMethod().Name);
                     }
@@ -300,7 +300,7 @@ namespace CalroDor
                 else if (_btype == buttontype.callbackifnot)
                 {
                     if (bmnum3 != "") throw new Exception("Error: must not have third mode arguments. " + bmnum3 + "\n" + MethodBase.GetCurrentMethod().Name);
-                    if (!multiRepeatMode(_bmode) && _bmode != buttonmode._end && (_ts.Hours != 0 && _ts.Minutes != 0 && _ts.Seconds != 0) && _bmode != buttonmode.ignore && _bmode != buttonmode.restore)
+                    if (!multiRepeatMode(_bmode) && _bmode != buttonmode._end && (_ts.Hours != 0 || _ts.Minutes != 0 || _ts.Seconds != 0) && _bmode != buttonmode.ignore && _bmode != buttonmode.restore)
                     {
                         throw new Exception("Error: callbackifnot must have option repeat or options for multiple repeats or the end option and timer offset must be 00:00:00. \n" + MethodBase.GetCurrentMethod().Name);
                     }

@@ -241,7 +241,7 @@ namespace CalroDor.Tests {
         [InlineData("00:00:05 aux 2 off", "00:00:05 aux                  2 off           00:00:00.0 ")]
         [InlineData("00:00:05 program 0 stop", "00:00:05 program              0 stop          00:00:00.0 ")]
         [InlineData("00:00:05 callbackgap 4 30", "00:00:05 callbackgap          4 30            00:00:00.0 ")]
-        [InlineData("00:00:05 callback 14 execute-force", "00:00:05 callback            14 execute-force 00:00:00.0 ")]
+        [InlineData("00:00:00 callback 14 execute-force", "00:00:00 callback            14 execute-force 00:00:00.0 ")]
         public void ToStringPrintsEachKindsMode(string line, string printed) {
             Assert.Equal(printed, new timedAction(line).ToString());
         }
