@@ -54,15 +54,17 @@ namespace CalroDor
                 xs = (Width - sf.Width) / 2;
 
             // Order true draws the text as typed; false draws it reversed character by character.
+            SolidBrush sb = new SolidBrush(ForeColor);
             if (rtoL)
                 pe.Graphics.DrawString(Text, Font,
-                    new SolidBrush(ForeColor), new PointF(xs, 2));
+                    sb, new PointF(xs, 2));
             else
             {
                 String TextRev = revtext(Text);
                 pe.Graphics.DrawString(TextRev, Font,
-                    new SolidBrush(ForeColor), new PointF(xs, 2));
+                    sb, new PointF(xs, 2));
             }
+            sb.Dispose();
         }
 
         private String revtext(String text)
