@@ -56,7 +56,7 @@ namespace CalroDor
             // Example: "a b" becomes " a b", so a non-empty comment always starts with a space.
             string com = "";
             int i = 0;
-            foreach (string h in toks)
+            foreach (string token in toks)
             {
                 if (i < 4)
                 {
@@ -64,14 +64,14 @@ namespace CalroDor
                 }
                 else
                 {
-                    com = com + " " + h;
+                    com = com + " " + token;
                     i++;
                 }
             }
 
             // The time must be in 24-hour HH:mm:ss form, and anything else makes ParseExact throw.
             // Only the time of day is kept.
-            TimeSpan ts = DateTime.ParseExact(toks[0], "HH:mm:ss", CultureInfo.InvariantCulture).TimeOfDay;
+            TimeSpan _ts = DateTime.ParseExact(toks[0], "HH:mm:ss", CultureInfo.InvariantCulture).TimeOfDay;
             // An unrecognised type maps to nul and is rejected in initTimedAction.
             buttontype _btype = toks[1] == "track" ? buttontype.track :
                                 toks[1] == "aux" ? buttontype.aux :
@@ -145,7 +145,7 @@ namespace CalroDor
                                 tok30 == "tentimes" ? buttonmode.tentimes :
                                 buttonmode.nul;
 
-            initTimedAction(ts, _btype, _bnum, _bmode, toks[1], tok30, com, _bmodenum, tok31, tok32);
+            initTimedAction(_ts, _btype, _bnum, _bmode, toks[1], tok30, com, _bmodenum, tok31, tok32);
 
         }
 
@@ -462,31 +462,31 @@ namespace CalroDor
                         else
                         {
                             //no comparison 
-                            int zzz1 = -1;
+                            int modeValue2 = -1;
                             try
                             {
-                                zzz1 = Convert.ToInt32(bmnum2);
+                                modeValue2 = Convert.ToInt32(bmnum2);
                             }
                             catch (Exception)
                             {
                                 throw new Exception("Error: analogread, not a comparison symbol or number. " + bmnum2 + "\n" + MethodBase.GetCurrentMethod().Name);
                             }
-                            if (zzz1 < 0 || zzz1 > 1023) throw new Exception("Error: analogread not between 0-1023. Mode token 2. " + zzz1 + "\n" + MethodBase.GetCurrentMethod().Name);
+                            if (modeValue2 < 0 || modeValue2 > 1023) throw new Exception("Error: analogread not between 0-1023. Mode token 2. " + modeValue2 + "\n" + MethodBase.GetCurrentMethod().Name);
                         }
 
-                        int zzz2 = -1;
+                        int modeValue3 = -1;
                         try
                         {
                             // The third part is always required. An empty bmnum3 makes
                             // Convert.ToInt32 throw a FormatException, which is reported as "not a
                             // number".
-                            zzz2 = Convert.ToInt32(bmnum3);
+                            modeValue3 = Convert.ToInt32(bmnum3);
                         }
                         catch (Exception)
                         {
                             throw new Exception("Error: analogread, not a number. " + bmnum3 + "\n" + MethodBase.GetCurrentMethod().Name);
                         }
-                        if (zzz2 < 0 || zzz2 > 1023) throw new Exception("Error: analogread not between 0-1023.  Mode token 3. " + zzz2 + "\n" + MethodBase.GetCurrentMethod().Name);
+                        if (modeValue3 < 0 || modeValue3 > 1023) throw new Exception("Error: analogread not between 0-1023.  Mode token 3. " + modeValue3 + "\n" + MethodBase.GetCurrentMethod().Name);
 
                         // The push happens only after every value check has passed, so a rejected
                         // analogread line leaves the stack unchanged.
@@ -588,16 +588,16 @@ namespace CalroDor
         {
             get
             {
-                int zw2 = -1;
+                int modeValue2 = -1;
                 try
                 {
-                    zw2 = Convert.ToInt32(bmnum2);
+                    modeValue2 = Convert.ToInt32(bmnum2);
                 }
                 catch (Exception)
                 {
                 }
 
-                return zw2;
+                return modeValue2;
 
             }
         }
@@ -609,15 +609,15 @@ namespace CalroDor
         {
             get
             {
-                int z = -1;
+                int modeValue3 = -1;
                 try
                 {
-                    z = Convert.ToInt32(bmnum3);
+                    modeValue3 = Convert.ToInt32(bmnum3);
                 }
                 catch (Exception)
                 {
                 }
-                return z;
+                return modeValue3;
 
             }
         }
@@ -763,47 +763,47 @@ namespace CalroDor
         {
             // This branch is reached only by an instance built from a line with fewer than four
             // tokens.
-            if (bnum == -1 && btype.ToString() == "nul" && bmode.ToString() == "nul")
+            if (bnum == -1 && btype == buttontype.nul && bmode == buttonmode.nul)
             {
                 return "";
             }
-            string zts = "";
+            string timeText = "";
             try
             {
-                zts = ts.ToString(@"hh\:mm\:ss");
+                timeText = ts.ToString(@"hh\:mm\:ss");
             }
             catch (Exception) { }
 
 
-            string zmo = "";
+            string modeText = "";
             if (btype == buttontype.program)
             {
-                zmo = bmode == buttonmode.stop_off ? "stop" : "error";
+                modeText = bmode == buttonmode.stop_off ? "stop" : "error";
 
             }
             else if (btype == buttontype.track)
             {
                 // Track prints stop_off as "stop" and forward_on as "forward". Other modes print
                 // their enum name with leading underscores trimmed, as in _if becoming "if".
-                zmo = bmode != buttonmode.stop_off ? bmode != buttonmode.forward_on ? bmode.ToString().Trim('_') : "forward" : "stop";
+                modeText = bmode != buttonmode.stop_off ? bmode != buttonmode.forward_on ? bmode.ToString().Trim('_') : "forward" : "stop";
             }
             else if (btype == buttontype.aux)
             {
                 // Aux prints stop_off as "off".
-                zmo = bmode != buttonmode.stop_off ? bmode.ToString().Trim('_') : "off";
+                modeText = bmode != buttonmode.stop_off ? bmode.ToString().Trim('_') : "off";
             }
             else
             {
                 // A nul mode means a numeric first part, so the number is printed instead.
                 // Example: pwm 128 prints "128". Only the second mode part is appended; the third
                 // is not printed.
-                if (bmode == buttonmode.nul) zmo = bmodenum.ToString(); else zmo = bmode.ToString().Trim('_');
-                if (Bmodenum2str != "") zmo += "-" + Bmodenum2str;
+                if (bmode == buttonmode.nul) modeText = bmodenum.ToString(); else modeText = bmode.ToString().Trim('_');
+                if (Bmodenum2str != "") modeText += "-" + Bmodenum2str;
             }
 
             // Columns: a 19-character type, a 2-character ID and a 13-character mode. An eventtime
             // that was never set prints as 00:00:00.0.
-            return zts + " " + btype.ToString().PadRight(19) + " " + bnum.ToString().PadLeft(2) + " " + zmo.PadRight(13) + " " + eventtime.ToString(@"HH:mm:ss.f") + " " + comment;
+            return timeText + " " + btype.ToString().PadRight(19) + " " + bnum.ToString().PadLeft(2) + " " + modeText.PadRight(13) + " " + eventtime.ToString(@"HH:mm:ss.f") + " " + comment;
         }
 
         /// <summary>
