@@ -29,7 +29,7 @@ namespace CalroDor
 
         public override string ToString()
         {
-            return "" + bType.ToString() + " " + bNum.ToString() + " " + bMode.ToString() + " " + (this.elseMode ? "else = true" : "else = false");
+            return bType + " " + bNum + " " + bMode + " " + (this.elseMode ? "else = true" : "else = false");
         }
     }
 
@@ -92,15 +92,13 @@ namespace CalroDor
                     Boolean logicresult = true;
                     foreach (ineRuntimeStackItem item in this.ineStackList)
                     {
-                        Boolean val = item.Logicvalue;
-                        Boolean elseMode = item.elseMode;
                         // Each level holds only while its test result differs from its else flag:
                         // true outside else, false inside else.
-                        Boolean xor = val ^ elseMode;
+                        Boolean levelActive = item.Logicvalue ^ item.elseMode;
 
                         // All levels must hold, so one failing outer condition blocks everything
                         // nested inside it.
-                        logicresult &= xor;
+                        logicresult &= levelActive;
                     }
 
                     return logicresult;
@@ -121,17 +119,17 @@ namespace CalroDor
         /// True only when the top item matches the timed action on both button number and button
         /// type; mode and else state are not compared.
         /// </summary>
-        public Boolean isTaLastOnStack(timedAction inesi)
+        public Boolean isTaLastOnStack(timedAction ta)
         {
             if (this.ineStackList.Count <= 0) return false;
             else
             {
                 // find if top on IF stack is same as the timed action
-                ineRuntimeStackItem o = this.ineStackList.Last();
+                ineRuntimeStackItem last = this.ineStackList.Last();
 
-                if (o != null)
+                if (last != null)
                 {
-                    if ((inesi.Bnum == o.BNum) && (inesi.Btype == o.BType)) return true;
+                    if ((ta.Bnum == last.BNum) && (ta.Btype == last.BType)) return true;
                     else return false;
                 }
                 else return false;

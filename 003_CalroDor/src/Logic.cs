@@ -114,14 +114,12 @@ namespace CalroDor
 			if (Count <= 0) return true;
 			bool retVal = true;
 			foreach (ineRuntimeStackItem irsi in ineStackList) {
-				bool lv = irsi.Logicvalue;
-				bool em = irsi.elseMode;
 				// A level counts as active when its logic value differs from its else flag: true
 				// in the if part, false in the else part.
-				bool lvInverted = (lv ^ em); // exclusive or
+				bool levelActive = irsi.Logicvalue ^ irsi.elseMode;
 				// One inactive level makes the whole nest inactive, so a false outer branch
 				// overrides every inner one.
-				retVal &= lvInverted;
+				retVal &= levelActive;
 			}
 			return retVal;
 		}
@@ -135,11 +133,11 @@ namespace CalroDor
 	}
 
 	// true if the last item on the stack belongs to the given action
-	public bool isTaLastOnStack(timedAction inesi) {
+	public bool isTaLastOnStack(timedAction ta) {
 		if (ineStackList.Count <= 0) return false;
 		ineRuntimeStackItem last = ineStackList.Last();
 		// Matches on number and type only; the mode and else flag are not compared.
-		return last != null && inesi.Bnum == last.BNum && inesi.Btype == last.BType;
+		return last != null && ta.Bnum == last.BNum && ta.Btype == last.BType;
 	}
     }
 }
