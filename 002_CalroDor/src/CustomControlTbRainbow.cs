@@ -47,24 +47,24 @@ namespace CalroDor
         {
             base.OnPaint(pe);
 
-            SizeF sf = pe.Graphics.MeasureString(Text, Font);
-            float xs = 0;
+            SizeF txtSize = pe.Graphics.MeasureString(Text, Font);
+            float xTextStartPosition = 0;
             // Text wider than the control starts at the left edge instead of a negative offset.
-            if (Width >= sf.Width)
-                xs = (Width - sf.Width) / 2;
+            if (Width >= txtSize.Width)
+                xTextStartPosition = (Width - txtSize.Width) / 2;
 
             // Order true draws the text as typed; false draws it reversed character by character.
-            SolidBrush sb = new SolidBrush(ForeColor);
+            SolidBrush textBrush = new SolidBrush(ForeColor);
             if (rtoL)
                 pe.Graphics.DrawString(Text, Font,
-                    sb, new PointF(xs, 2));
+                    textBrush, new PointF(xTextStartPosition, 2));
             else
             {
-                String TextRev = revtext(Text);
-                pe.Graphics.DrawString(TextRev, Font,
-                    sb, new PointF(xs, 2));
+                String txtReversed = revtext(Text);
+                pe.Graphics.DrawString(txtReversed, Font,
+                    textBrush, new PointF(xTextStartPosition, 2));
             }
-            sb.Dispose();
+            textBrush.Dispose();
         }
 
         private String revtext(String text)
@@ -84,38 +84,37 @@ namespace CalroDor
         {
             e.Graphics.PageUnit = GraphicsUnit.Pixel;
 
-            SolidBrush sb = new SolidBrush(BackColor);
-            e.Graphics.FillRectangle(sb, ClientRectangle);
-            sb.Dispose();
+            SolidBrush backBrush = new SolidBrush(BackColor);
+            e.Graphics.FillRectangle(backBrush, ClientRectangle);
+            backBrush.Dispose();
 
             // Colour bands are painted only for centred text, since their start offset assumes
             // centring.
             if (TextAlign == HorizontalAlignment.Center && digitColor)
             {
-                SizeF sf = e.Graphics.MeasureString(Text, Font);
-                float xs = 0;
-                if (Width >= sf.Width)
-                    xs = (Width - sf.Width) / 2 + 1;
+                SizeF txtSize = e.Graphics.MeasureString(Text, Font);
+                float xTextStartPosition = 0;
+                if (Width >= txtSize.Width)
+                    xTextStartPosition = (Width - txtSize.Width) / 2 + 1;
 
                 if (Text.Length > 0)
                 {
-                    // J lets right-to-left order colour from the last character, so the rightmost
-                    // digit always gets colour 0 however long the text is.
-                    int J = Text.Length - 1;
-                    for (int I = 0; I < Text.Length; I++)
+                    // lastIndex lets right-to-left order colour from the last character, so the
+                    // rightmost digit always gets colour 0 however long the text is.
+                    int lastIndex = Text.Length - 1;
+                    for (int pos = 0; pos < Text.Length; pos++)
                     {
-                        String txtsize = "";
-                        txtsize += Text[I];
-                        SizeF sf2 = e.Graphics.MeasureString(txtsize, Font);
-                        SolidBrush brush;
+                        String digit = Text[pos].ToString();
+                        SizeF digitSize = e.Graphics.MeasureString(digit, Font);
+                        SolidBrush bandBrush;
                         if (rtoL)
-                            brush = new SolidBrush(digitcolors.digcol[(J - I) % 8]);
+                            bandBrush = new SolidBrush(digitcolors.digcol[(lastIndex - pos) % 8]);
                         else
-                            brush = new SolidBrush(digitcolors.digcol[I % 8]);
-                        e.Graphics.FillRectangle(brush,
-                            new RectangleF(xs, 0, sf2.Width * 0.61f, ClientRectangle.Height));
-                        brush.Dispose();
-                        xs += sf2.Width * 0.61f;
+                            bandBrush = new SolidBrush(digitcolors.digcol[pos % 8]);
+                        e.Graphics.FillRectangle(bandBrush,
+                            new RectangleF(xTextStartPosition, 0, digitSize.Width * 0.61f, ClientRectangle.Height));
+                        bandBrush.Dispose();
+                        xTextStartPosition += digitSize.Width * 0.61f;
                     }
                 }
             }

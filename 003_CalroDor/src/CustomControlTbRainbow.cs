@@ -71,9 +71,9 @@ namespace CalroDor
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             e.Graphics.PageUnit = GraphicsUnit.Pixel;
-            SolidBrush mySolidBrush = new SolidBrush(this.BackColor);
-            e.Graphics.FillRectangle(mySolidBrush, this.ClientRectangle);
-            mySolidBrush.Dispose();
+            SolidBrush backBrush = new SolidBrush(this.BackColor);
+            e.Graphics.FillRectangle(backBrush, this.ClientRectangle);
+            backBrush.Dispose();
 
             // Bands are only drawn for centred text, since their position is computed assuming
             // centring.
@@ -86,28 +86,27 @@ namespace CalroDor
 
                 if (this.Text.Length > 0)
                 {
-                    int lti = this.Text.Length - 1;
+                    int lastIndex = this.Text.Length - 1;
                     for (int pos = 0; pos < this.Text.Length; pos++)
                     {
-                        string s = "";
-                        s += this.Text[pos];
-                        SizeF strSize = e.Graphics.MeasureString(s, this.Font);
-                        SolidBrush mySolidBrush2;
+                        string digit = this.Text[pos].ToString();
+                        SizeF digitSize = e.Graphics.MeasureString(digit, this.Font);
+                        SolidBrush bandBrush;
                         // With right-to-left order the last character gets colour 0, so colours
                         // follow digit significance rather than screen position.
                         if (rtoL)
-                            mySolidBrush2 = new SolidBrush(digitcolors.digcol[(lti-pos) % 8]);
+                            bandBrush = new SolidBrush(digitcolors.digcol[(lastIndex-pos) % 8]);
                         else
-                            mySolidBrush2 = new SolidBrush(digitcolors.digcol[pos % 8]);
+                            bandBrush = new SolidBrush(digitcolors.digcol[pos % 8]);
                         
-                        e.Graphics.FillRectangle(mySolidBrush2,
-                            new RectangleF(xTextStartPosition, 0, strSize.Width *0.61f, this.ClientRectangle.Height));
+                        e.Graphics.FillRectangle(bandBrush,
+                            new RectangleF(xTextStartPosition, 0, digitSize.Width *0.61f, this.ClientRectangle.Height));
 
-                        mySolidBrush2.Dispose();
+                        bandBrush.Dispose();
 
                         // Advances by the same reduced width so bands stay adjacent and line up
                         // with the drawn digits.
-                        xTextStartPosition += strSize.Width *0.61f;
+                        xTextStartPosition += digitSize.Width *0.61f;
                     }
                 }
             }
