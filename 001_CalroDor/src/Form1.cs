@@ -102,15 +102,15 @@ namespace CalroDor {
                     // "track3F".
                     for (int i = 0; i < 8; i++) {
                         if (sender == radioButtonsF[i] || sender == radioButtonsS[i] || sender == radioButtonsR[i]) {
-                            string togo = (i+1).ToString() + "";
+                            string trackNumber = (i+1).ToString();
                             // CheckedChanged fires for the button losing its check as well.
                             // Testing Checked means only the newly selected button writes.
                             if (sender == radioButtonsF[i] && radioButtonsF[i].Checked) {
-                                _serialPort.Write("track" + togo + "F");
+                                _serialPort.Write("track" + trackNumber + "F");
                             } else if (sender == radioButtonsS[i] && radioButtonsS[i].Checked) {
-                                _serialPort.Write("track" + togo + "S");
+                                _serialPort.Write("track" + trackNumber + "S");
                             } else if (sender == radioButtonsR[i] && radioButtonsR[i].Checked) {
-                                _serialPort.Write("track" + togo + "R");
+                                _serialPort.Write("track" + trackNumber + "R");
                             }
                             break;
                         }
