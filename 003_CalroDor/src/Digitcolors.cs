@@ -1,7 +1,3 @@
-using CalroDor;
-using System.Net.Sockets;
-using System.Windows.Forms;
-using System.Xml.Schema;
 using System.Drawing;
 
 namespace CalroDor
